@@ -13,7 +13,7 @@ public class Input3 : MonoBehaviour
     void Update()
     {
         touches.Clear();
-        if (Input.GetMouseButton(0))
+        if (Input.GetMouseButton(0) && !Input.GetMouseButtonDown(0))
         {
             sTouch t;
             t = new sTouch();

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class Inventory : MonoBehaviour
+{
+	public static Inventory instance;
+	public WzorekCategory[] Kategorie;
+	public Mailbox mailbox;
+
+	//************************************
+	void Awake()
+	{
+		instance = this;
+	}
+}

@@ -1,0 +1,6 @@
+[System.Serializable]
+public class Materialy
+{
+	public int id;
+	public bool Kupiony;
+}
