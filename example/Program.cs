@@ -33,6 +33,15 @@ public static class Program
 				case "left":
 					Console.WriteLine("itemsLeftToBuy: " + IAPStore.singleton.itemsLeftToBuy());
 					break;
+				case "score":
+					GameCenterObject.instance.SubmitHighscore(words[1], int.Parse(words[2]));
+					break;
+				case "leaderboards":
+					GameCenterObject.instance.ShowLeaderBoards();
+					break;
+				case "achievements":
+					GameCenterObject.instance.ShowAchievements();
+					break;
 				case "wait":
 					frames = (int)Math.Round(float.Parse(words[1]) / Frame);
 					break;

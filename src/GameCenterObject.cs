@@ -25,12 +25,28 @@ public class GameCenterObject : MonoBehaviour
     }
     void OnEnable()
     {
+        GameCenterManager.playerAuthenticatedEvent += onPlayerAuthenticated;
+        GameCenterManager.playerFailedToAuthenticateEvent += onPlayerFailedToAuthenticate;
+        GameCenterManager.reportScoreFinishedEvent += reportScoreFinished;
+        GameCenterManager.reportScoreFailedEvent += reportScoreFailed;
+        GameCenterManager.reportAchievementFinishedEvent += reportAchievementFinished;
+        GameCenterManager.reportAchievementFailedEvent += reportAchievementFailed;
     }
     void OnDisable()
     {
+        GameCenterManager.playerAuthenticatedEvent -= onPlayerAuthenticated;
+        GameCenterManager.playerFailedToAuthenticateEvent -= onPlayerFailedToAuthenticate;
+        GameCenterManager.reportScoreFinishedEvent -= reportScoreFinished;
+        GameCenterManager.reportScoreFailedEvent -= reportScoreFailed;
+        GameCenterManager.reportAchievementFinishedEvent -= reportAchievementFinished;
+        GameCenterManager.reportAchievementFailedEvent -= reportAchievementFailed;
     }
     void onPlayerAuthenticated()
     {
+        gcLogin = true;
+        _SubmitQueuedHighscore();
+        _SubmitQueuedAchievement();
+        updateAchievements();
     }
     void onPlayerFailedToAuthenticate(string error)
     {
@@ -45,6 +61,7 @@ public class GameCenterObject : MonoBehaviour
     }
     void reportAchievementFinished(string identifier)
     {
+        PlayerPrefs.SetInt(identifier, 1);
     }
     void reportAchievementFailed(string error)
     {
@@ -57,6 +74,8 @@ public class GameCenterObject : MonoBehaviour
     }
     void _Login()
     {
+        if (internetReachability)
+            Login();
     }
     public void OnApplicationPause(bool pause)
     {
@@ -67,28 +86,59 @@ public class GameCenterObject : MonoBehaviour
     }
     void Login()
     {
+        gcAvailable = GameCenterBinding.isGameCenterAvailable();
+        if (gcAvailable)
+            GameCenterBinding.authenticateLocalPlayer();
     }
     public bool isGCReady()
     {
-        return false;
+        return gcAvailable && gcLogin && internetReachability;
     }
     public void ShowLeaderBoards()
     {
+        if (isGCReady())
+            GameCenterBinding.showLeaderboards();
+        else
+            Login();
     }
     public void ShowAchievements()
     {
+        if (isGCReady())
+            GameCenterBinding.showAchievements();
+        else
+            Login();
     }
     public void SubmitHighscore(string leaderboardID, int score)
     {
+        sGCQueueItem item = new sGCQueueItem();
+        item.ID = leaderboardID;
+        item.val = score;
+        score_queue.Enqueue(item);
+        _SubmitQueuedHighscore();
     }
     public void SubmitAchievement(string achievementID)
     {
+        sGCQueueItem item = new sGCQueueItem();
+        item.ID = achievementID;
+        item.val = 100;
+        achievement_queue.Enqueue(item);
+        _SubmitQueuedAchievement();
     }
     void _SubmitQueuedHighscore()
     {
+        while (isGCReady() && score_queue.Count > 0)
+        {
+            sGCQueueItem item = score_queue.Dequeue();
+            GameCenterBinding.reportScore(item.ID, (long)item.val);
+        }
     }
     void _SubmitQueuedAchievement()
     {
+        while (isGCReady() && achievement_queue.Count > 0)
+        {
+            sGCQueueItem item = achievement_queue.Dequeue();
+            GameCenterBinding.reportAchievement(item.ID, item.val);
+        }
     }
     void updateAchievements()
     {

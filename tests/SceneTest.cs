@@ -37,7 +37,7 @@ public abstract class SceneTest : IDisposable
 			EngineLoop.RunFrame(Frame);
 	}
 
-	public void Dispose()
+	public virtual void Dispose()
 	{
 		UnityEngine.Object.Destroy(game);
 	}
