@@ -15,24 +15,21 @@ public class Input3 : MonoBehaviour
         touches.Clear();
         if (Input.GetMouseButton(0) && !Input.GetMouseButtonDown(0))
         {
-            sTouch t;
-            t = new sTouch();
+            sTouch t = new sTouch();
             t.position = Input.mousePosition;
             t.phase = TouchPhase.Stationary;
             touches.Add(t);
         }
         if (Input.GetMouseButtonDown(0))
         {
-            sTouch t;
-            t = new sTouch();
+            sTouch t = new sTouch();
             t.position = Input.mousePosition;
             t.phase = TouchPhase.Began;
             touches.Add(t);
         }
         if (Input.GetMouseButtonUp(0))
         {
-            sTouch t;
-            t = new sTouch();
+            sTouch t = new sTouch();
             t.position = Input.mousePosition;
             t.phase = TouchPhase.Ended;
             touches.Add(t);
